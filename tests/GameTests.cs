@@ -109,8 +109,8 @@ public class GameTests {
 		drag("2.1 4 2.4 4", "2.1 3 2.4 3", "2 3.9 2 3.6", "3.1 4 3.4 4", "3.1 3 3.4 3", "4 3.9 4 3.6");
 		drag("3 3.9 3 3.6");
 
-		assertAt(2.5f, 3.5f, Engine.objects.Where(obj => obj.name == "BlueBox").First());
-		assertAt(3.5f, 3.5f, Engine.objects.Where(obj => obj.name == "BlueBox").Last());
+		assertAt(2.5f, 3.5f, find("BlueBox"));
+		assertAt(3.5f, 3.5f, Engine.objects.Last(obj => obj.name == "BlueBox"));
 		Assert.Equal("2", text("BluePlrCounter"));
 		Assert.Equal("2", find("BlueCounterText").GetComponent<UnityEngine.UI.Text>().text);
 		Assert.False(find("PlayerTurn").activeSelf);
