@@ -250,7 +250,7 @@ public class GamePlay : MonoBehaviour {
 
 		} else {
 			bigBlue.SetActive(false);
-		
+			bigRed.SetActive(false);
 
 		}
 	}
@@ -511,7 +511,7 @@ public class GamePlay : MonoBehaviour {
 			redBoxArray.Insert(redBoxCounter,boxGameObject);
 		}
 		boxGameObject.transform.localScale=new Vector3(2.8f,2.8f,1.0f);
-		StartCoroutine(playAniamtionOnBox(boxGameObject,1.8f));
+		StartCoroutine(playAniamtionOnBox(boxGameObject,2.8f));
 		setBoxCounter();
 	}
 	

@@ -95,6 +95,10 @@ public class GameTests {
 		Assert.False(game.dotArrayList[11].isTop);
 		Assert.False(preview.activeSelf);
 
+		mouse(3.1f, 3, true);
+		mouse(-1, -1, true);
+		Assert.False(find("BigRed").activeSelf);
+		mouse(-1, -1, false);
 		drag("3.1 3 3.4 3");
 		assertAt(3.5f, 3, find("RedEdge"));
 
@@ -107,7 +111,12 @@ public class GameTests {
 	public void closeBox() {
 		load(false);
 		drag("2.1 4 2.4 4", "2.1 3 2.4 3", "2 3.9 2 3.6", "3.1 4 3.4 4", "3.1 3 3.4 3", "4 3.9 4 3.6");
-		drag("3 3.9 3 3.6");
+		mouse(3, 3.9f, true);
+		mouse(3, 3.6f, true);
+		mouse(3, 3.6f, false);
+		Engine.frame();
+		Assert.Equal(2.8f, find("BlueBox").transform.localScale.x);
+		Engine.settle();
 
 		assertAt(2.5f, 3.5f, find("BlueBox"));
 		assertAt(3.5f, 3.5f, Engine.objects.Last(obj => obj.name == "BlueBox"));
