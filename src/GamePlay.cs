@@ -511,7 +511,7 @@ public class GamePlay : MonoBehaviour {
 			redBoxArray.Insert(redBoxCounter,boxGameObject);
 		}
 		boxGameObject.transform.localScale=new Vector3(2.8f,2.8f,1.0f);
-		StartCoroutine(playAniamtionOnBox(boxGameObject,2.8f));
+		StartCoroutine(playAnimationOnBox(boxGameObject,2.8f));
 		setBoxCounter();
 	}
 	
@@ -591,17 +591,17 @@ public class GamePlay : MonoBehaviour {
 	/// The box shrinks by 0.05 each frame, from 2.8 down to about 1, through one new coroutine per
 	/// step.
 	/// </summary>
-	IEnumerator playAniamtionOnBox(GameObject box,float diff){
+	IEnumerator playAnimationOnBox(GameObject box,float scale){
 		
 		yield return new WaitForSeconds(0.001f);
 		
 		Vector3 scaleBox=box.transform.localScale;
-		scaleBox.x=diff;
-		scaleBox.y=diff;
+		scaleBox.x=scale;
+		scaleBox.y=scale;
 		box.transform.localScale=scaleBox;
-		diff=diff-0.05f;
+		scale=scale-0.05f;
 		if(scaleBox.x>1.0f){
-			StartCoroutine(playAniamtionOnBox(box,diff));
+			StartCoroutine(playAnimationOnBox(box,scale));
 		}
 
 	}
