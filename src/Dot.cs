@@ -94,7 +94,7 @@ public class Dot{
 				index=GLOBAL.rowSize;
 				break;
 			case ALIGNMENT.TOP:
-				index=-(1);
+				index=-1;
 				break;
 			case ALIGNMENT.BOTTOM:
 				index=1;

@@ -151,7 +151,7 @@ public class GamePlay : MonoBehaviour {
 		float initialy=initialpos1.position.y;
 		for (int i=0; i<GLOBAL.colSize; i++) {
 			for(int j=0;j<GLOBAL.rowSize;j++){
-				GameObject dot=(GameObject)Instantiate(dotPrefab,new Vector3((initialx+diff*i),(initialy-diff*j),depth),Quaternion.identity);
+				Instantiate(dotPrefab,new Vector3((initialx+diff*i),(initialy-diff*j),depth),Quaternion.identity);
 			}
 		}
 	}
@@ -220,8 +220,8 @@ public class GamePlay : MonoBehaviour {
 		setPlayerInfo ();
 		isGameComplete = false;
 		blueBoxCounter=redBoxCounter=0;
-		this.BluePlrCounter.text = string.Empty + blueBoxCounter;
-		this.RedPlrCounter.text = string.Empty + redBoxCounter;
+		this.BluePlrCounter.text = blueBoxCounter.ToString();
+		this.RedPlrCounter.text = redBoxCounter.ToString();
 		isFirstPlayerTurn=true;
 		GLOBAL.dotCounter=0;
 
@@ -394,7 +394,7 @@ public class GamePlay : MonoBehaviour {
 		}
 		// Edges sit at z -0.5, in front of the dots at depth -1? No: the dots use depth -1.0, so
 		// edges at -0.5 are behind them toward the camera's far side.
-		position.z=-(0.5f);
+		position.z=-0.5f;
 		return position;
 	}
 	
