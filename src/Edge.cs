@@ -24,12 +24,11 @@ public class Edge{
 	}
 
 	public void setEdgeRotation(ALIGNMENT align,GameObject edge){
-		// The enum values above 2 are taken as TOP/BOTTOM and get a 90 degree turn; the flag keeps
-		// the rotation from stacking while dragging.
-		if((int)align>2 && !isBigEdgeRotated){
+		// TOP and BOTTOM get a 90 degree turn; the flag keeps the rotation from stacking while dragging.
+		if(align>ALIGNMENT.RIGHT && !isBigEdgeRotated){
 			edge.transform.Rotate(0,0,90);
 			isBigEdgeRotated=true;
-		}else if((int)align<=2 && isBigEdgeRotated){
+		}else if(align<=ALIGNMENT.RIGHT && isBigEdgeRotated){
 			edge.transform.Rotate(0,0,90);
 			isBigEdgeRotated=false;
 		}

@@ -313,8 +313,8 @@ public class GamePlay : MonoBehaviour {
 			redEdgeArray.Add(edge);
 		}
 
-		// The enum values above 2 are taken as TOP/BOTTOM and are placed turned 90 degrees.
-		if((int)align>2){
+		// TOP and BOTTOM edges are placed turned 90 degrees.
+		if(align>ALIGNMENT.RIGHT){
 			edge.transform.Rotate(0,0,90);
 		}
 		
@@ -328,7 +328,7 @@ public class GamePlay : MonoBehaviour {
 		
 		Dot dot=new Dot();
 		
-		if((int)align<=2){
+		if(align<=ALIGNMENT.RIGHT){
 			setBoxInColumn(align,dot1,dot2,dot);
 		}else{
 			setBoxInRow(align,dot1,dot2,dot);
@@ -392,8 +392,7 @@ public class GamePlay : MonoBehaviour {
 		default:
 			break;
 		}
-		// Edges sit at z -0.5, in front of the dots at depth -1? No: the dots use depth -1.0, so
-		// edges at -0.5 are behind them toward the camera's far side.
+		// Edges sit at z -0.5, behind the dots at depth -1.0, on the side away from the camera.
 		position.z=-0.5f;
 		return position;
 	}
